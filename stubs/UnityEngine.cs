@@ -306,8 +306,9 @@ namespace UnityEngine
 			Time.timeSinceLevelLoad = 0;
 		}
 
-		/// <summary>One frame: each new script's Start, every Update, then the coroutines whose wait has run out.</summary>
-		public static void Frame (float seconds)
+		/// <summary>One frame: each new script's Start, then the frame's input and physics events, every
+		/// Update, and the coroutines whose wait has run out.</summary>
+		public static void Frame (float seconds, Action events = null)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.timeSinceLevelLoad += Time.deltaTime;
@@ -317,6 +318,7 @@ namespace UnityEngine
 					s.started = true;
 					Call (s, "Start", null);
 				}
+			events?.Invoke ();
 			foreach (MonoBehaviour s in scripts)
 				if (s.started && s.enabled && s.gameObject.activeInHierarchy)
 					Call (s, "Update", null);

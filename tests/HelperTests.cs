@@ -3,7 +3,19 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class HelperTests
+/// <summary>Each test starts as a new run of the game does.</summary>
+public abstract class NewRun
+{
+	protected NewRun ()
+	{
+		PlayerPrefs.stored.Clear ();
+		Time.timeScale = 1;
+		HeliLookAt.num = 0;
+		inappurchase.count = 0;
+	}
+}
+
+public class HelperTests : NewRun
 {
 	[Fact]
 	public void RotateTurnsDegreesASecondWithYAndZDividedBy7 ()
