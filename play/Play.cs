@@ -10,11 +10,12 @@ using UnityEngine.UI;
 
 public static partial class Play
 {
-	const string Usage = "usage: dotnet run --project Game.csproj -- gameplay LEVEL (1 to 20)";
+	const string Usage = "usage: dotnet run --project Game.csproj -- gameplay LEVEL (1 to 20)\n   or: dotnet run --project Game.csproj -- parking LEVEL";
 
 	public static void Main (string[] args)
 	{
-		if (args.Length != 2 || args [0] != "gameplay" || !int.TryParse (args [1], out int number) || number < 1 || number > 20) {
+		bool rescue = args.Length == 2 && args [0] == "gameplay" && int.TryParse (args [1], out int number) && number >= 1 && number <= 20;
+		if (!rescue && (args.Length != 2 || args [0] != "parking")) {
 			Console.WriteLine (Usage);
 			return;
 		}
@@ -27,12 +28,17 @@ public static partial class Play
 		}
 	}
 
-	/// <summary>Loads the level as the level selection would leave it, and runs its first frame.</summary>
+	/// <summary>Loads the level ("gameplay" or "parking") as the level selection or the level manager
+	/// would leave it, and runs its first frame.</summary>
 	public static void Load (string scene, string argument)
 	{
 		Application.Register ("gameplay", BuildRescue);
-		PlayerPrefs.SetInt ("CurrentLevel", int.Parse (argument));
-		Application.LoadLevel (scene);
+		Application.Register ("Parking", BuildFire);
+		if (scene == "parking")
+			MadLevelManager.MadLevel.arguments = argument;
+		else
+			PlayerPrefs.SetInt ("CurrentLevel", int.Parse (argument));
+		Application.LoadLevel (scene == "parking" ? "Parking" : scene);
 		Wait (1 / 60f);
 	}
 
@@ -113,13 +119,14 @@ public static partial class Play
 	public static string State ()
 	{
 		string prefs = " | prefs " + string.Join (" ", PlayerPrefs.stored.Select (p => p.Key + "=" + p.Value));
-		return Application.loadedLevelName + (Level is gameplay g ? Show (g) : "") + prefs;
+		return Application.loadedLevelName + (Level is gameplay g ? Show (g) : Level is Parking p ? Show (p) : "") + prefs;
 	}
 
 	/// <summary>A new object of the scene; an object with a tag gets a collider.</summary>
-	static GameObject Obj (string name, GameObject parent = null, Vector3 localPosition = default, string tag = "Untagged")
+	static GameObject Obj (string name, GameObject parent = null, Vector3 localPosition = default, string tag = "Untagged", bool active = true)
 	{
 		GameObject o = new GameObject (name) { tag = tag };
+		o.SetActive (active);
 		if (parent != null) o.transform.SetParent (parent.transform);
 		o.transform.localPosition = localPosition;
 		if (tag != "Untagged") o.AddComponent<Collider> ();

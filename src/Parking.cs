@@ -153,8 +153,8 @@ gameobj=FindObjectOfType (typeof(gameplay)) as gameplay;	}
 			_time.text = t.ToString();
 		}
 
-			// This runs every frame while atack is true. It only refreshes the failure text and
-			// hides the on-screen panel; the score is unchanged.
+			// This runs every frame while atack is true. It shows the failure panel with the stored
+			// score and hides the on-screen panel; the score is unchanged.
 			if (PlayerDead.atack == true) {
 			ScoreManipulatorFailure ();
 			print ("Attack is set to true");
@@ -452,6 +452,7 @@ IEnumerator AnimPlayed()
 	{
 		int failureTotalScore = PlayerPrefs.GetInt("db_score");
 		failureTotalScoreText.text = failureTotalScore.ToString ();
+		Pnl_Failure.SetActive(true);
 		Debug.Log ("funExecuted");
 		Pnl_OnScreen.SetActive(false);
 

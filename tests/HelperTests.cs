@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +14,22 @@ public abstract class NewRun
 		Time.timeScale = 1;
 		HeliLookAt.num = 0;
 		inappurchase.count = 0;
+	}
+
+	/// <summary>What playing writes to standard output and to the log.</summary>
+	protected static string Written (Action play)
+	{
+		TextWriter output = Console.Out, log = Console.Error;
+		StringWriter written = new StringWriter ();
+		Console.SetOut (written);
+		Console.SetError (written);
+		try {
+			play ();
+		} finally {
+			Console.SetOut (output);
+			Console.SetError (log);
+		}
+		return written.ToString ();
 	}
 }
 

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -168,7 +167,8 @@ public class RescueTests : NewRun
 	[Fact]
 	public void NextLevelStoresThreeStarsUnlocksTheNextAndLoadsLevelSelection ()
 	{
-		Level (3, 13, "tap Fun_NextLevel");
+		Level (3, 13);
+		Assert.Contains ("Unity Ads (Leadbolt) ad would show", Written (() => Play.Run ("tap Fun_NextLevel")));
 		Assert.Equal ("LevelSelection | prefs CurrentLevel=3 Level3Stars=3 Level4Unlocked=1 _db_score=400", Play.State ());
 		Assert.Equal (1, Time.timeScale);
 	}
@@ -177,7 +177,7 @@ public class RescueTests : NewRun
 	public void RestartBuildsTheLevelAgainFromTheStart ()
 	{
 		gameplay before = Level (3, 2);
-		Play.Run ("tap Fun_Restart");
+		Assert.Contains ("AdMob interstitial ad would show", Written (() => Play.Run ("tap Fun_Restart")));
 		gameplay g = (gameplay) Play.Level;
 		Assert.NotSame (before, g);
 		Assert.Equal ("1", g._time.text);
@@ -195,12 +195,9 @@ public class RescueTests : NewRun
 	[Fact]
 	public void RateUsAndTheFacebookPageOpenTheirAddresses ()
 	{
-		TextWriter output = Console.Out;
-		StringWriter opened = new StringWriter ();
-		Console.SetOut (opened);
-		Level (3, 0, "tap RateUsURL", "tap fbLink");
-		Console.SetOut (output);
-		Assert.Equal ("opened https://play.google.com/store/apps/details?id=com.solnovik.animal.rescue.heli\nopened https://www.facebook.com/evrebex\n", opened.ToString ());
+		string written = Written (() => Level (3, 0, "tap RateUsURL", "tap fbLink"));
+		Assert.Contains ("opened https://play.google.com/store/apps/details?id=com.solnovik.animal.rescue.heli\n", written);
+		Assert.Contains ("opened https://www.facebook.com/evrebex\n", written);
 	}
 
 	[Fact]
