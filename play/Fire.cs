@@ -37,9 +37,10 @@ public static partial class Play
 				FieldInfo field = typeof (Parking).GetField (place + (i + 1));
 				if (field != null) field.SetValue (p, Obj (field.Name, null, Hover (i) - new Vector3 (0, place == "ladderBasePointer" ? 12 : 0, 0)));
 			}
-		p.FoodPacks = Enumerable.Range (0, 3).Select (i => Obj ("Food4." + i, null, Hover (4) - new Vector3 (i, 12, 0))).ToArray ();
-		p.FoodPacks1 = Enumerable.Range (0, 3).Select (i => Obj ("Food5." + i, null, Hover (5) - new Vector3 (i, 12, 0))).ToArray ();
-		p.FoodPacks2 = Enumerable.Range (0, 3).Select (i => Obj ("Food6." + i, null, Hover (6) - new Vector3 (i, 12, 0))).ToArray ();
+		GameObject[] Food (int level) { return Enumerable.Range (0, 3).Select (i => Obj ("Food" + level + "." + i, null, Hover (level) - new Vector3 (i, 12, 0))).ToArray (); }
+		p.FoodPacks = Food (4);
+		p.FoodPacks1 = Food (5);
+		p.FoodPacks2 = Food (6);
 
 		p.Rope = Obj ("Rope", null, new Vector3 (0, 0, 50));
 		p.ladder = Obj ("ladder");
