@@ -13,15 +13,15 @@ public class Parking : MonoBehaviour {
 	/// Reset to 0 in Start and set to 1 whenever a second destination is switched on.
 	/// </summary>
 	public static int secPosVal;
-	int x;
-	gameplay gameobj;
+	int hoverPin;
+	gameplay gameplayScript;
 	int madArguments;
 	float runningSpeed,climbingSpeed;
 	/// <summary>
 	/// Ladder state shared by all instances: 0 runs to the ladder base, 1 climbs, 3 is finished.
 	/// Start resets it to 0 so a reloaded scene starts over.
 	/// </summary>
-	static int a;
+	static int ladderStep;
 	public static bool isFireExtinguished;
 
 	public GameObject SecCamera;
@@ -79,7 +79,7 @@ public class Parking : MonoBehaviour {
 	{
 			ladder.SetActive(false);
 			isFireExtinguished = false;
-		a = 0;
+		ladderStep = 0;
 		runningSpeed = 6.5f;
 		climbingSpeed = 3.0f;
 			PlayerDead.atack = false;
@@ -106,25 +106,25 @@ public class Parking : MonoBehaviour {
 
 		string ArgString = MadLevelManager.MadLevel.arguments;
 		// int.Parse throws if the level argument is empty or not a number. The rest of Start is
-		// then skipped, so the panels stay as they are and gameobj stays null.
+		// then skipped, so the panels stay as they are and gameplayScript stays null.
 		madArguments=int.Parse(ArgString);
 		Debug.Log("Mad Arguments"+madArguments);
 		Pnl_Success.SetActive(false);
 		Pnl_Failure.SetActive(false);
 		Pnl_Pause.SetActive(false);
 		Pnl_OnScreen.SetActive(true);
-		x=0;
+		hoverPin=0;
 		// inappurchase.count picks the helicopter and also indexes Water, Heli and PosLadderHeli,
 		// so it must be in range for all three arrays.
 		Water [inappurchase.count].SetActive (false);
-gameobj=FindObjectOfType (typeof(gameplay)) as gameplay;	}
+gameplayScript=FindObjectOfType (typeof(gameplay)) as gameplay;	}
 	public void fbLink()
 	{
 		Application.OpenURL("https://www.facebook.com/examplestudiogames");
 	}
 	void Update ()
 	{
-		Debug.Log (a + " outside");
+		Debug.Log (ladderStep + " outside");
 
 		// On ladder levels the ladder is moved onto the current helicopter and parented to it
 		// every frame until the climb clears isFireExtinguished.
@@ -160,9 +160,9 @@ gameobj=FindObjectOfType (typeof(gameplay)) as gameplay;	}
 			print ("Attack is set to true");
 		}
 
-		// While x is 1, the helicopter is pinned to the level's hover point every frame,
+		// While hoverPin is 1, the helicopter is pinned to the level's hover point every frame,
 		// overriding its own movement. Levels 7-11 have no entry here, so they are never pinned.
-		if(x==1)
+		if(hoverPin==1)
 		{
 			if (madArguments == 1) {
 				transform.position = WateringPosition2.transform.position;
@@ -232,7 +232,7 @@ Water [inappurchase.count].SetActive (true);
 			// entries.
 			Destinations[madArguments].SetActive (false);
 			print ("Desitination is off at this madargument index:"+madArguments);		
-			x=1;
+			hoverPin=1;
 			// Levels 17-19 skip the 5.5 s spray wait and turn no fire off; they go straight to the
 			// ladder.
 			if (madArguments == 17 || madArguments == 18 || madArguments == 19) {
@@ -250,19 +250,19 @@ Water [inappurchase.count].SetActive (true);
 			if (madArguments == 4) {
 				Destinations[madArguments].SetActive (false);
 				print ("Desitination is off at this madargument index:"+madArguments);		
-					x=1;
+					hoverPin=1;
 				FoodPacks[0].SetActive (true);
 				StartCoroutine (AidDelay ());
 			}
 			if (madArguments == 5) {
 				Destinations[madArguments].SetActive (false);
-				x=1;
+				hoverPin=1;
 				FoodPacks1[0].SetActive(true);
 				StartCoroutine (AidDelay ());
 			}
 			if (madArguments == 6) {
 				Destinations[madArguments].SetActive (false);
-				x=1;
+				hoverPin=1;
 				FoodPacks2[0].SetActive(true);
 				StartCoroutine (AidDelay ());
 			}
@@ -319,7 +319,7 @@ Water [inappurchase.count].SetActive (true);
 	{
 		Debug.Log ("Wait is over");
 		Debug.Log (madArguments + "This is index provided by madarguments");
-		x=1;
+		hoverPin=1;
 		Water [inappurchase.count].SetActive (false);
 	
 			ladder.SetActive(true);
@@ -338,7 +338,7 @@ MainCamera.transform.position= SecCamera.transform.position;
 		Debug.Log ("Wait is over");
 		Fire [madArguments].SetActive (false);
 		Debug.Log (madArguments + "This is index provided by madarguments");
-		x=1;
+		hoverPin=1;
 		Water [inappurchase.count].SetActive (false);
 		if (madArguments >= 12) {
 			ladder.SetActive(true);
@@ -397,8 +397,8 @@ MainCamera.transform.position= SecCamera.transform.position;
 	IEnumerator AidLevelEnding()
 	{
 		yield return new WaitForSeconds(8.0f);
-		// Clearing x releases the hover pin before the success panel appears.
-		x=0;
+		// Clearing hoverPin releases the helicopter before the success panel appears.
+		hoverPin=0;
 		ScoreSuccesss ();
 		Pnl_Success.SetActive(true);
 		Time.timeScale = 0;
@@ -461,13 +461,13 @@ IEnumerator AnimPlayed()
 
 	/// <summary>
 	/// The rescuer runs to the level's ladder base and then climbs to ladderTopPointer. MoveTowards
-	/// lands exactly on its target, which lets the equality checks succeed. Reaching the top sets a
-	/// to 3, which stops both moves, and clears isFireExtinguished so Update stops calling this.
+	/// lands exactly on its target, which lets the equality checks succeed. Reaching the top sets
+	/// ladderStep to 3, which stops both moves, and clears isFireExtinguished so Update stops calling this.
 	/// </summary>
 	void LadderClimbing()
 	{
 		if (madArguments == 12) {
-if(a==0)
+if(ladderStep==0)
 			{
 				sheeda.GetComponent<Animator> ().Play ("SoccerSprint");
 			// Speeds are per second through Time.deltaTime: 6.5 for running, 3 for climbing.
@@ -475,20 +475,20 @@ if(a==0)
 			}
 if(sheeda.transform.position==ladderBasePointer13.transform.position)
 			{
-				a = 1;
+				ladderStep = 1;
 				sheeda.GetComponent<Animator> ().Play ("ClimbUp");
 			}
-			if (a == 1) {
-				Debug.Log (a);
+			if (ladderStep == 1) {
+				Debug.Log (ladderStep);
 				sheeda.transform.position = Vector3.MoveTowards (sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
 			}
 			if (sheeda.transform.position == ladderTopPointer.transform.position) {
 				sheeda.GetComponent<Animator> ().Stop ();
-				a = 3;
+				ladderStep = 3;
 				sheeda.SetActive(false);
 				ladder.SetActive (false);
 				secPosVal = 1;
-				x=0;
+				hoverPin=0;
 				// Every ladder level uses SecDestination1 as its next target.
 				SecDestination1.SetActive(true);
 
@@ -497,27 +497,27 @@ if(sheeda.transform.position==ladderBasePointer13.transform.position)
 		}
 
 		if (madArguments == 13) {
-			if(a==0)
+			if(ladderStep==0)
 			{
 				sheeda.GetComponent<Animator> ().Play ("SoccerSprint");
 				sheeda.transform.position=Vector3.MoveTowards(sheeda.transform.position,ladderBasePointer14.transform.position,runningSpeed*Time.deltaTime);
 			}
 			if(sheeda.transform.position==ladderBasePointer14.transform.position)
 			{
-				a = 1;
+				ladderStep = 1;
 				sheeda.GetComponent<Animator> ().Play ("ClimbUp");
 			}
-			if (a == 1) {
-				Debug.Log (a);
+			if (ladderStep == 1) {
+				Debug.Log (ladderStep);
 				sheeda.transform.position = Vector3.MoveTowards (sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
 			}
 			if (sheeda.transform.position == ladderTopPointer.transform.position) {
 				sheeda.GetComponent<Animator> ().Stop ();
-				a = 3;
+				ladderStep = 3;
 				sheeda.SetActive(false);
 				ladder.SetActive (false);
 				secPosVal = 1;
-				x=0;
+				hoverPin=0;
 				SecDestination1.SetActive(true);
 
 				isFireExtinguished = false;
@@ -525,27 +525,27 @@ if(sheeda.transform.position==ladderBasePointer13.transform.position)
 		}
 
 		if (madArguments == 14) {
-			if(a==0)
+			if(ladderStep==0)
 			{
 				sheeda.GetComponent<Animator> ().Play ("SoccerSprint");
 				sheeda.transform.position=Vector3.MoveTowards(sheeda.transform.position,ladderBasePointer15.transform.position,runningSpeed*Time.deltaTime);
 			}
 			if(sheeda.transform.position==ladderBasePointer15.transform.position)
 			{
-				a = 1;
+				ladderStep = 1;
 				sheeda.GetComponent<Animator> ().Play ("ClimbUp");
 			}
-			if (a == 1) {
-				Debug.Log (a);
+			if (ladderStep == 1) {
+				Debug.Log (ladderStep);
 				sheeda.transform.position = Vector3.MoveTowards (sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
 			}
 			if (sheeda.transform.position == ladderTopPointer.transform.position) {
 				sheeda.GetComponent<Animator> ().Stop ();
-				a = 3;
+				ladderStep = 3;
 				sheeda.SetActive(false);
 				ladder.SetActive (false);
 				secPosVal = 1;
-				x=0;
+				hoverPin=0;
 				SecDestination1.SetActive(true);
 
 				isFireExtinguished = false;
@@ -553,27 +553,27 @@ if(sheeda.transform.position==ladderBasePointer13.transform.position)
 		}
 
 		if (madArguments == 15) {
-			if(a==0)
+			if(ladderStep==0)
 			{
 				sheeda.GetComponent<Animator> ().Play ("SoccerSprint");
 				sheeda.transform.position=Vector3.MoveTowards(sheeda.transform.position,ladderBasePointer16.transform.position,runningSpeed*Time.deltaTime);
 			}
 			if(sheeda.transform.position==ladderBasePointer16.transform.position)
 			{
-				a = 1;
+				ladderStep = 1;
 				sheeda.GetComponent<Animator> ().Play ("ClimbUp");
 			}
-			if (a == 1) {
-				Debug.Log (a);
+			if (ladderStep == 1) {
+				Debug.Log (ladderStep);
 				sheeda.transform.position = Vector3.MoveTowards (sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
 			}
 			if (sheeda.transform.position == ladderTopPointer.transform.position) {
 				sheeda.GetComponent<Animator> ().Stop ();
-				a = 3;
+				ladderStep = 3;
 				sheeda.SetActive(false);
 				ladder.SetActive (false);
 				secPosVal = 1;
-				x=0;
+				hoverPin=0;
 				SecDestination1.SetActive(true);
 
 				isFireExtinguished = false;
@@ -581,27 +581,27 @@ if(sheeda.transform.position==ladderBasePointer13.transform.position)
 		}
 
 		if (madArguments == 16) {
-			if(a==0)
+			if(ladderStep==0)
 			{
 				sheeda.GetComponent<Animator> ().Play ("SoccerSprint");
 				sheeda.transform.position=Vector3.MoveTowards(sheeda.transform.position,ladderBasePointer17.transform.position,runningSpeed*Time.deltaTime);
 			}
 			if(sheeda.transform.position==ladderBasePointer17.transform.position)
 			{
-				a = 1;
+				ladderStep = 1;
 				sheeda.GetComponent<Animator> ().Play ("ClimbUp");
 			}
-			if (a == 1) {
-				Debug.Log (a);
+			if (ladderStep == 1) {
+				Debug.Log (ladderStep);
 				sheeda.transform.position = Vector3.MoveTowards (sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
 			}
 			if (sheeda.transform.position == ladderTopPointer.transform.position) {
 				sheeda.GetComponent<Animator> ().Stop ();
-				a = 3;
+				ladderStep = 3;
 				sheeda.SetActive(false);
 				ladder.SetActive (false);
 				secPosVal = 1;
-				x=0;
+				hoverPin=0;
 				SecDestination1.SetActive(true);
 
 				isFireExtinguished = false;
@@ -609,27 +609,27 @@ if(sheeda.transform.position==ladderBasePointer13.transform.position)
 		}
 
 		if (madArguments == 17) {
-			if(a==0)
+			if(ladderStep==0)
 			{
 				sheeda.GetComponent<Animator> ().Play ("SoccerSprint");
 				sheeda.transform.position=Vector3.MoveTowards(sheeda.transform.position,ladderBasePointer18.transform.position,runningSpeed*Time.deltaTime);
 			}
 			if(sheeda.transform.position==ladderBasePointer18.transform.position)
 			{
-				a = 1;
+				ladderStep = 1;
 				sheeda.GetComponent<Animator> ().Play ("ClimbUp");
 			}
-			if (a == 1) {
-				Debug.Log (a);
+			if (ladderStep == 1) {
+				Debug.Log (ladderStep);
 				sheeda.transform.position = Vector3.MoveTowards (sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
 			}
 			if (sheeda.transform.position == ladderTopPointer.transform.position) {
 				sheeda.GetComponent<Animator> ().Stop ();
-				a = 3;
+				ladderStep = 3;
 				sheeda.SetActive(false);
 				ladder.SetActive (false);
 				secPosVal = 1;
-				x=0;
+				hoverPin=0;
 				SecDestination1.SetActive(true);
 
 				isFireExtinguished = false;
@@ -637,54 +637,54 @@ if(sheeda.transform.position==ladderBasePointer13.transform.position)
 		}
 
 		if (madArguments == 18) {
-			if(a==0)
+			if(ladderStep==0)
 			{
 				sheeda.GetComponent<Animator> ().Play ("SoccerSprint");
 				sheeda.transform.position=Vector3.MoveTowards(sheeda.transform.position,ladderBasePointer19.transform.position,runningSpeed*Time.deltaTime);
 			}
 			if(sheeda.transform.position==ladderBasePointer19.transform.position)
 			{
-				a = 1;
+				ladderStep = 1;
 				sheeda.GetComponent<Animator> ().Play ("ClimbUp");
 			}
-			if (a == 1) {
-				Debug.Log (a);
+			if (ladderStep == 1) {
+				Debug.Log (ladderStep);
 				sheeda.transform.position = Vector3.MoveTowards (sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
 			}
 			if (sheeda.transform.position == ladderTopPointer.transform.position) {
 				sheeda.GetComponent<Animator> ().Stop ();
-				a = 3;
+				ladderStep = 3;
 				sheeda.SetActive(false);
 				ladder.SetActive (false);
 				secPosVal = 1;
-				x=0;
+				hoverPin=0;
 				SecDestination1.SetActive(true);
 
 				isFireExtinguished = false;
 			}
 		}
 		if (madArguments == 19) {
-			if(a==0)
+			if(ladderStep==0)
 			{
 				sheeda.GetComponent<Animator> ().Play ("SoccerSprint");
 				sheeda.transform.position=Vector3.MoveTowards(sheeda.transform.position,ladderBasePointer20.transform.position,runningSpeed*Time.deltaTime);
 			}
 			if(sheeda.transform.position==ladderBasePointer20.transform.position)
 			{
-				a = 1;
+				ladderStep = 1;
 				sheeda.GetComponent<Animator> ().Play ("ClimbUp");
 			}
-			if (a == 1) {
-				Debug.Log (a);
+			if (ladderStep == 1) {
+				Debug.Log (ladderStep);
 				sheeda.transform.position = Vector3.MoveTowards (sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
 			}
 			if (sheeda.transform.position == ladderTopPointer.transform.position) {
 				sheeda.GetComponent<Animator> ().Stop ();
-				a = 3;
+				ladderStep = 3;
 				sheeda.SetActive(false);
 				ladder.SetActive (false);
 				secPosVal = 1;
-				x=0;
+				hoverPin=0;
 				SecDestination1.SetActive(true);
 
 				isFireExtinguished = false;

@@ -5,13 +5,13 @@ using UnityEngine.EventSystems;
 /// RopeShorten instance shares it.
 /// </summary>
 public class RopeShorten : MonoBehaviour,IPointerUpHandler,IPointerDownHandler{
-	gameplay xyz;
+	gameplay gameplayScript;
 	static bool press;
 	// Use this for initialization
 	void Start () {
 		press=false;
-		// If the scene has no gameplay object, xyz is null and the first press throws.
-		xyz = FindObjectOfType (typeof(gameplay)) as gameplay;
+		// If the scene has no gameplay object, gameplayScript is null and the first press throws.
+		gameplayScript = FindObjectOfType (typeof(gameplay)) as gameplay;
 	}
 	public void OnPointerDown(PointerEventData eventData)
 	{
@@ -26,7 +26,7 @@ public class RopeShorten : MonoBehaviour,IPointerUpHandler,IPointerDownHandler{
 	{
 		if (press == true) {
 			Debug.Log ("Execcuting");
-			xyz.ShortenRope ();
+			gameplayScript.ShortenRope ();
 		}
 	}
 }

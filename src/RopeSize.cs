@@ -6,14 +6,14 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class RopeSize : MonoBehaviour,IPointerUpHandler,IPointerDownHandler {
 
-	gameplay xyz;
+	gameplay gameplayScript;
 	static bool press;
-	int x;
+	int shortPresses;
 	// Use this for initialization
 	void Start () {
-		x=0;
+		shortPresses=0;
 		press=false;
-		xyz = FindObjectOfType (typeof(gameplay)) as gameplay;
+		gameplayScript = FindObjectOfType (typeof(gameplay)) as gameplay;
 	}
 	public void OnPointerDown(PointerEventData eventData)
 	{
@@ -29,13 +29,13 @@ public class RopeSize : MonoBehaviour,IPointerUpHandler,IPointerDownHandler {
 		if (press == true) {
 			// While HeliLookAt.num is 1, the first two presses in this object's lifetime stretch
 			// the rope for only one frame each.
-			if(HeliLookAt.num==1 && x<2)
+			if(HeliLookAt.num==1 && shortPresses<2)
 			{
 				press = false;
-				x++;
+				shortPresses++;
 			}
 			Debug.Log ("Button is pressed");
-			xyz.ElongateRope ();
+			gameplayScript.ElongateRope ();
 		}
 	}
 }
