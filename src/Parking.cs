@@ -148,9 +148,7 @@ gameplayScript=FindObjectOfType (typeof(gameplay)) as gameplay;	}
 			if (PlayerDead.atack == false) {
 			// Time.timeSinceLevelLoad uses scaled time, so the clock stops while timeScale is 0.
 			// Ceil rounds a partial second up: 12.3 s shows 13.
-			float time=Time.timeSinceLevelLoad;
-			int t = (int) Mathf.Ceil(time);
-			_time.text = t.ToString();
+			_time.text = Mathf.CeilToInt(Time.timeSinceLevelLoad).ToString();
 		}
 
 			// This runs every frame while atack is true. It shows the failure panel with the stored

@@ -36,7 +36,7 @@ public class gameplay: MonoBehaviour
 	public GameObject[] CagePosition;
 	public GameObject[] Cage;
 
-	Vector3 temp;
+	Vector3 ropeStartScale;
 	private float distance;
 	public static bool isInrange = false;
 	
@@ -124,7 +124,7 @@ public class gameplay: MonoBehaviour
 
 		phase = 1;
 		
-		temp = rope [inappurchase.count].transform.localScale;
+		ropeStartScale = rope [inappurchase.count].transform.localScale;
 		
 		
 		restrict = 0;
@@ -194,15 +194,13 @@ public class gameplay: MonoBehaviour
 		
 		if (!game_Over) {
 			
-			float time = Time.timeSinceLevelLoad;
 			
 			
 			// Rounding up means the timer shows 1 as soon as play starts, for example 0.2 seconds
 			// shows as 1.
-			int temp = Mathf.CeilToInt (time);
+			_time.text = Mathf.CeilToInt (Time.timeSinceLevelLoad).ToString ();
 			
 			
-			_time.text = temp.ToString ();
 		}
 		
 	
@@ -449,7 +447,7 @@ public class gameplay: MonoBehaviour
 				| RigidbodyConstraints.FreezePositionZ;
 		
 		
-		heliControls.gameObject.SetActive (false);
+		heliControls.SetActive (false);
 		
 		heliSpeed.enabled = false;
 	}
@@ -459,7 +457,7 @@ public class gameplay: MonoBehaviour
 		Heli [inappurchase.count].GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 		
 		
-		heliControls.gameObject.SetActive (true);
+		heliControls.SetActive (true);
 		
 		heliSpeed.enabled = true;
 	}

@@ -35,7 +35,6 @@ namespace UnityEngine
 			Engine.objects.Add (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy {
 			get { return active && !unloaded && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -229,7 +228,6 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public static float Ceil (float f) { return MathF.Ceiling (f); }
 		public static int CeilToInt (float f) { return (int) MathF.Ceiling (f); }
 	}
 
