@@ -495,12 +495,10 @@ public class gameplay: MonoBehaviour
 		}
 		
 		else {
-			{
 				
-				print ("halay din hai nay sohniya");
-				isContainerBackAtTop = true;
+			print ("halay din hai nay sohniya");
+			isContainerBackAtTop = true;
 				
-			}
 		}
 	}
 	
