@@ -239,7 +239,7 @@ Water [inappurchase.count].SetActive (true);
 				Debug.Log ("Triggered for Water Rescue levels");
 			}
 			else{
-			StartCoroutine(gameplayfor());
+			StartCoroutine(ExtinguishFire());
 			}
 		}
 
@@ -311,7 +311,7 @@ Water [inappurchase.count].SetActive (true);
 		}
 }
 	/// <summary>
-	/// Gameplays for water level.
+	/// Levels 17-19: the ladder starts at once, with no spray wait and no fire to turn off.
 	/// </summary>
 	public void Fun_gameplayforWaterLevel ()
 	{
@@ -330,7 +330,7 @@ MainCamera.transform.position= SecCamera.transform.position;
 	/// After 5.5 s of spraying, the level's fire is turned off. Levels 12 and up then start the
 	/// ladder sequence; lower levels end in success 0.5 s later.
 	/// </summary>
-	IEnumerator gameplayfor ()
+	IEnumerator ExtinguishFire ()
 	{
 		yield return new WaitForSeconds(5.5f);
 		Debug.Log ("Wait is over");
